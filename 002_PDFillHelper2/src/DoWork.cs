@@ -2,15 +2,12 @@ namespace PDFill_Helper2
 {
 	public class DoWork
 	{
-		public unsafe sbyte* ShowMessageBoxWang(sbyte* symbol)
+		public unsafe sbyte* ShowMessageBoxWang(sbyte* input)
 		{
-			string s1 = null;
 			// Input must be null-terminated.
-			s1 = MainProgram.MyProgram.ProcessInput(new string(symbol));
-			string s = s1;
+			string answer = MainProgram.MyProgram.ProcessInput(new string(input));
 			// Caller owns the returned buffer and must free it with Marshal.FreeHGlobal.
-			sbyte* value = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(s).ToPointer();
-			return value;
+			return (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(answer).ToPointer();
 		}
 	}
 }
