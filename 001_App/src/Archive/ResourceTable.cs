@@ -65,10 +65,8 @@ internal sealed partial class ResourceTable : ArchiveBase
 
 	static ResourceTable()
 	{
-		PathIndex index = new PathIndex();
-		ResourceTable.nameIndex = index;
-		index = new PathIndex();
-		ResourceTable.fileIndex = index;
+		ResourceTable.nameIndex = new PathIndex();
+		ResourceTable.fileIndex = new PathIndex();
 		// Both caches are static and synchronized, because all instances read and fill them.
 		ResourceTable.tableCache = SyncFactory.Synchronized(SyncSource.Create());
 		ResourceTable.mapCache = SyncFactory.Synchronized(SyncSource.Create());
@@ -80,8 +78,8 @@ internal sealed partial class ResourceTable : ArchiveBase
 		this.leadingPath = "";
 		this.Initialize();
 		this.SetKind(Numbers.Value(65512));
-		string text = ArchiveBase.TrimName(name);
-		if (!this.Matches(text, source))
+		string trimmedName = ArchiveBase.TrimName(name);
+		if (!this.Matches(trimmedName, source))
 		{
 			string[] parts = new string[Numbers.Value(65516)];
 			parts[Numbers.Value(65520)] = Strings.Get(67650);
@@ -93,10 +91,10 @@ internal sealed partial class ResourceTable : ArchiveBase
 		}
 		// When trimming shortened the name, the cut-off tail is kept in leadingPath and only the
 		// trimmed name is used from here on, including as the entry-map cache key.
-		if (LengthHelper.Length(text) < LengthHelper.Length(name))
+		if (LengthHelper.Length(trimmedName) < LengthHelper.Length(name))
 		{
-			this.leadingPath = StringSlicer.Substring(name, LengthHelper.Length(text));
-			name = text;
+			this.leadingPath = StringSlicer.Substring(name, LengthHelper.Length(trimmedName));
+			name = trimmedName;
 		}
 		this.currentName = name;
 		this.baseName = Strings.Get(53262);
@@ -105,21 +103,21 @@ internal sealed partial class ResourceTable : ArchiveBase
 		if (PrefixCheck.StartsWith(source, Strings.Get(68363)))
 		{
 			this.usePatch = (Numbers.Value(65540) != 0);
-			string text2 = ResourceTable.nameIndex.Lookup(name);
+			string tableKey = ResourceTable.nameIndex.Lookup(name);
 			// The cache key is the indexed value cut at the first separator character.
-			text2 = StringCutter.Substring(text2, Numbers.Value(65544), CharSearch.IndexOf(text2, (char)Numbers.Value(65548)));
-			char[] array = (char[])FieldAccessor.Get(ResourceTable.tableCache, text2);
+			tableKey = StringCutter.Substring(tableKey, Numbers.Value(65544), CharSearch.IndexOf(tableKey, (char)Numbers.Value(65548)));
+			char[] array = (char[])FieldAccessor.Get(ResourceTable.tableCache, tableKey);
 			if (array == null)
 			{
-				array = this.LoadTable(text2);
+				array = this.LoadTable(tableKey);
 				if (array == null)
 				{
-					throw new ArchiveException(PathFormatter.Concat(Strings.Get(68382), text2, Strings.Get(68401)));
+					throw new ArchiveException(PathFormatter.Concat(Strings.Get(68382), tableKey, Strings.Get(68401)));
 				}
 				// The slot is set before caching, so every later cache hit already carries it and
 				// is never rewritten.
 				array[Numbers.Value(65552)] = (char)Numbers.Value(65556);
-				CacheWriter.Put(ResourceTable.tableCache, text2, array);
+				CacheWriter.Put(ResourceTable.tableCache, tableKey, array);
 			}
 			this.primaryTable = array;
 		}
@@ -128,20 +126,20 @@ internal sealed partial class ResourceTable : ArchiveBase
 			char[] array = (char[])FieldAccessor.Get(ResourceTable.tableCache, source);
 			if (array == null)
 			{
-				string text3 = ResourceTable.fileIndex.Lookup(source);
-				if (text3 == null)
+				string resourcePath = ResourceTable.fileIndex.Lookup(source);
+				if (resourcePath == null)
 				{
 					throw new ArchiveException(MessageFormatter.Concat(Strings.Get(68462), source));
 				}
-				ResourceReader reader = new ResourceReader(text3);
-				string text4 = reader.ReadName();
+				ResourceReader reader = new ResourceReader(resourcePath);
+				string baseTableName = reader.ReadName();
 				// The base table is cached under its own name, so sources that share it load it
 				// once.
-				array = (char[])FieldAccessor.Get(ResourceTable.tableCache, text4);
+				array = (char[])FieldAccessor.Get(ResourceTable.tableCache, baseTableName);
 				if (array == null)
 				{
-					array = this.LoadTable(text4);
-					CacheWriter.Put(ResourceTable.tableCache, text4, array);
+					array = this.LoadTable(baseTableName);
+					CacheWriter.Put(ResourceTable.tableCache, baseTableName, array);
 				}
 				// A second name means an overlay: its table is loaded fresh, every zero slot in
 				// the stepped range takes the base table's value, and the merged copy is cached
@@ -149,8 +147,8 @@ internal sealed partial class ResourceTable : ArchiveBase
 				// stays untouched.
 				if (reader.HasMore())
 				{
-					string text5 = reader.ReadName();
-					char[] merged = this.LoadTable(text5);
+					string overlayName = reader.ReadName();
+					char[] merged = this.LoadTable(overlayName);
 					for (int i = Numbers.Value(65560); i < Numbers.Value(65568); i += Numbers.Value(65564))
 					{
 						if (merged[i] == 0)
